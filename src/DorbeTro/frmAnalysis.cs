@@ -581,7 +581,7 @@ namespace DorbeTro
             Bitmap screenshot = new(this.Width, this.Height);
             // Captures the whole form at its outer size, not only the chart, and prints it
             // unscaled from the page corner in landscape.
-            this.DrawToBitmap(screenshot, new Rectangle(0, 0, this.Width, this.Height));
+            this.DrawToBitmap(screenshot, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
 
             // Print the screenshot
             System.Drawing.Printing.PrintDocument pd = new();

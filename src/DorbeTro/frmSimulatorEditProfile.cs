@@ -42,7 +42,7 @@ namespace DorbeTro
         {
             ScottPlot.Pixel mousePixel = new(e.Location.X, e.Location.Y);
             ScottPlot.Coordinates mouseLocation = scottPlotChart.Plot.GetCoordinates(mousePixel);
-            ScottPlot.DataPoint nearest = MyScatter.Data.GetNearest(mouseLocation, scottPlotChart.Plot.LastRender, pointSize: 15);
+            ScottPlot.DataPoint nearest = MyScatter.Data.GetNearest(mouseLocation, scottPlotChart.Plot.LastRender, 15);
 
             // Null when no point lies within 15 pixels of the press, so later moves drag nothing.
             IndexBeingDragged = nearest.IsReal ? nearest.Index : null;
@@ -58,7 +58,7 @@ namespace DorbeTro
             ScottPlot.Pixel mousePixel = new(e.Location.X, e.Location.Y);
             ScottPlot.Coordinates mouseLocation = scottPlotChart.Plot.GetCoordinates(mousePixel);
             ScottPlot.DataPoint nearest = MyScatter.Data.GetNearest(mouseLocation,
-                scottPlotChart.Plot.LastRender, pointSize: 15);
+                scottPlotChart.Plot.LastRender, 15);
 
             // Points 0 and 4 cannot be dragged. A drag only updates while the pointer stays within
             // 15 pixels of an inner point.
@@ -73,11 +73,11 @@ namespace DorbeTro
             if (IndexBeingDragged is not null)
             {
                 // clamp the mouse position to be between adjacent points
-                mouseLocation.X = Math.Clamp(
+                mouseLocation.X = Math.Min(Math.Max(
                     mouseLocation.X,
-                    xs[(int)IndexBeingDragged - 1],
+                    xs[(int)IndexBeingDragged - 1]),
                     xs[(int)IndexBeingDragged + 1]);
-                mouseLocation.Y = Math.Clamp(mouseLocation.Y, 0, 100);
+                mouseLocation.Y = Math.Min(Math.Max(mouseLocation.Y, 0), 100);
 
                 // update the point
                 xs[(int)IndexBeingDragged] = mouseLocation.X;
