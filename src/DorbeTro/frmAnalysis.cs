@@ -178,7 +178,7 @@ namespace DorbeTro
             double massLoss = tareStart;
 
             // Before impulse starts
-            for (int i = 1; i < impulseStartIndex; i++)
+            for (int i = 0; i < impulseStartIndex; i++)
             {
                 forceInGrams[i] = forceInGrams[i] - massLoss;
                 // Clamped so that removing the tare never leaves negative thrust.
@@ -196,7 +196,7 @@ namespace DorbeTro
             }
 
             // Impulse has ended
-            for (int i = impulseEndIndex; i < forceInGrams.Length; i++)
+            for (int i = impulseEndIndex + 1; i < forceInGrams.Length; i++)
             {
                 forceInGrams[i] -= massLoss;
                 if (forceInGrams[i] < 0) { forceInGrams[i] = 0; }
@@ -630,6 +630,7 @@ namespace DorbeTro
             if (btnGraphTypeForce.Checked)
             {
                 btnShowImpulse.Enabled = true;
+                UpdateStats();
                 renderForceChart();
             }
             else if (btnGraphTypeHeight.Checked || btnGraphTypeSpeed.Checked)
@@ -822,7 +823,7 @@ namespace DorbeTro
             impulseTime = time.Skip(impulseStartIndex).Take(impulseEndIndex - impulseStartIndex).ToArray();
             double[] impulseMass = GenerateSimData((double)simulatorImpulse, (double)simulatorBurnTime, simulatorSamples, simulatorHeightProfile);
             this.impulseMass = impulseMass;
-            this.impulseMassInPounds = impulseMass;
+            this.impulseMassInPounds = impulseMass.Select(GramsToPounds).ToArray();
 
             for (int counter = impulseStartIndex; counter < impulseEndIndex; counter++) {
                 // The generated array holds exactly end - start values, so the offset index stays

@@ -490,7 +490,7 @@ namespace WinFormsApp1
             // run.
             if (chkDeleteAfterReading.Checked)
             {
-                serialPort.Write($"!CLR {rigRunIndex}");
+                serialPort.Write($"!CLR {deviceIndex}");
                 refreshRigRuns();
             }
         }
@@ -585,8 +585,8 @@ namespace WinFormsApp1
             {
                 try
                 {
-                    // The number sent is the 1-based position of the selection in the run list.
-                    int index = cmbRigTestRuns.SelectedIndex + 1;
+                    // The combo items are run numbers; rigAvailableSaves gives the selected run's slot.
+                    int index = rigAvailableSaves[int.Parse(cmbRigTestRuns.SelectedItem.ToString())];
 
                     serialPort.WriteLine($"!CLR {index}");
                     refreshRigRuns();
