@@ -5,5 +5,5 @@
 # Arguments: the grams on the scale, then the run number stored in each slot, e.g. 250 12 0 15
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-gcc -shared -fPIC -o "$here/modemlines.so" "$here/modemlines.c" -ldl
+[ "$here/modemlines.so" -nt "$here/modemlines.c" ] || gcc -shared -fPIC -o "$here/modemlines.so" "$here/modemlines.c" -ldl
 exec socat pty,link="${RIG_PORT:-/dev/ttyUSB0}",raw,echo=0 exec:"mono $here/Rig/bin/Debug/net48/Rig.exe $*"
