@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Reflection;
 using DorbeTro;
 using ScottPlot;
 using ScottPlot.WinForms;
@@ -11,14 +10,11 @@ namespace Tests
     {
         static frmAnalysis Open(string path) => Ui.Show(new frmAnalysis(false, path));
 
-        static FormsPlot Chart(Form form) => Ui.Get<FormsPlot>(form, "scottPlotChart");
-
         static void MouseAt(FormsPlot chart, double x, double y)
         {
             chart.Refresh();
             Pixel pixel = chart.Plot.GetPixel(new Coordinates(x, y));
-            typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, (int)pixel.X, (int)pixel.Y, 0) });
+            Ui.Mouse(chart, "OnMouseMove", pixel.X, pixel.Y);
         }
 
         [Fact]
@@ -28,8 +24,8 @@ namespace Tests
             Assert.Equal("Run #7", Ui.Text(analysis, "lblRunNumber"));
             Assert.Equal("Peak Thrust 2.1 kg/f, Average Thrust 2.08 kg/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
             Assert.Equal("Impulse 40.29 Newton Seconds (4.11 kg m/s) | Fuel consumed 51.36 grams", Ui.Text(analysis, "lblRow3"));
-            Assert.Equal("Thrust (Grams)", Chart(analysis).Plot.Axes.Left.Label.Text);
-            Assert.Equal(2000, Chart(analysis).Plot.GetPlottables<ScottPlot.Plottables.Scatter>().Single().Data.GetScatterPoints()[120].Y, 0);
+            Assert.Equal("Thrust (Grams)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
+            Assert.Equal(2000, Ui.Chart(analysis).Plot.GetPlottables<ScottPlot.Plottables.Scatter>().Single().Data.GetScatterPoints()[120].Y, 0);
         }
 
         [Fact]
@@ -37,12 +33,12 @@ namespace Tests
         {
             using var analysis = Open(Ui.WriteRun7());
             Ui.Click(analysis, "btnShowImpulse");
-            AxisLimits zoomed = Chart(analysis).Plot.Axes.GetLimits();
+            AxisLimits zoomed = Ui.Chart(analysis).Plot.Axes.GetLimits();
             Assert.Equal(70 / 80.0, zoomed.Left, 6);
             Assert.Equal(249 / 80.0, zoomed.Right, 6);
             Assert.Equal("Zoom out", Ui.Text(analysis, "btnShowImpulse"));
             Ui.Click(analysis, "btnShowImpulse");
-            Assert.Equal(11, Chart(analysis).Plot.Axes.GetLimits().Right, 6);
+            Assert.Equal(11, Ui.Chart(analysis).Plot.Axes.GetLimits().Right, 6);
         }
 
         [Fact]
@@ -54,7 +50,7 @@ namespace Tests
             Ui.Click(analysis, "btnToggleUnits");
             Assert.Equal("Peak Thrust 4.63 lb/f, Average Thrust 4.59 lb/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
             Assert.Equal("Impulse 9.06 lb/f s (3030.26 lb/f ft/s) | Fuel consumed 1.81 ounces", Ui.Text(analysis, "lblRow3"));
-            Assert.Equal("Thrust (Pounds)", Chart(analysis).Plot.Axes.Left.Label.Text);
+            Assert.Equal("Thrust (Pounds)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
             Assert.Equal(35.274, double.Parse(Ui.Text(analysis, "txtTotalGrossWeight")), 3);
             Assert.Equal(1, double.Parse(Ui.Text(analysis, "txtHeaderDiameter")), 6);
             Assert.Equal("inch(es)", Ui.Text(analysis, "lblHeaderDiameterUnits"));
@@ -77,13 +73,13 @@ namespace Tests
             Ui.Type(analysis, "txtHeaderDiameter", "30");
             Ui.Get<RadioButton>(analysis, "btnGraphTypeHeight").Checked = true;
             Ui.Click(analysis, "btnReplot");
-            Assert.Equal("Height (Meters)", Chart(analysis).Plot.Axes.Left.Label.Text);
+            Assert.Equal("Height (Meters)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
             Assert.InRange(Ui.Get<double[]>(analysis, "height").Max(), 10, 1000);
             Assert.False(Ui.Get<Button>(analysis, "btnShowImpulse").Enabled);
 
             Ui.Get<RadioButton>(analysis, "btnGraphTypeSpeed").Checked = true;
             Ui.Click(analysis, "btnReplot");
-            Assert.Equal("Speed (Meters per second)", Chart(analysis).Plot.Axes.Left.Label.Text);
+            Assert.Equal("Speed (Meters per second)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
 
             Ui.Type(analysis, "txtTotalGrossWeight", "half a kilo");
             Assert.Equal("Invalid gross weight", Ui.Answer(() => Ui.Click(analysis, "btnReplot")));
@@ -108,7 +104,7 @@ namespace Tests
         public void MouseOverTheChartShowsTheCrosshairAndReadout()
         {
             using var analysis = Open(Ui.WriteRun7());
-            FormsPlot chart = Chart(analysis);
+            FormsPlot chart = Ui.Chart(analysis);
             MouseAt(chart, 1.5, 2000);
             Assert.StartsWith("Selected Time (Seconds)=1.5, Thrust (Grams)=2000", Ui.Text(analysis, "lblChartInfo"));
             Assert.True(Ui.Get<ScottPlot.Plottables.Crosshair>(analysis, "MyCrosshair").IsVisible);

@@ -24,18 +24,14 @@ namespace Tests
         static void DragMiddlePoint(frmAnalysis simulator, string button) =>
             Ui.Answer(() => Ui.Click(simulator, "btnChangeProfile"), handler: dialog =>
             {
-                var chart = Ui.Get<FormsPlot>(dialog, "scottPlotChart");
+                FormsPlot chart = Ui.Chart(dialog);
                 chart.Refresh();
                 Pixel from = chart.Plot.GetPixel(new Coordinates(50, 75)), to = chart.Plot.GetPixel(new Coordinates(50, 25));
-                Mouse(chart, "OnMouseDown", from.X, from.Y);
-                for (float y = from.Y; y < to.Y; y += 4) Mouse(chart, "OnMouseMove", from.X, y);
-                Mouse(chart, "OnMouseUp", from.X, to.Y);
+                Ui.Mouse(chart, "OnMouseDown", from.X, from.Y);
+                for (float y = from.Y; y < to.Y; y += 4) Ui.Mouse(chart, "OnMouseMove", from.X, y);
+                Ui.Mouse(chart, "OnMouseUp", from.X, to.Y);
                 Press(dialog, button);
             });
-
-        static void Mouse(Control chart, string what, float x, float y) =>
-            typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
 
         [Fact]
         public void ChangeImpulseAppliesOrCancels()
@@ -107,10 +103,8 @@ namespace Tests
             refreshSim.Invoke(simulator, null);
             Assert.Equal(40, Ui.Get<int>(simulator, "impulseStartIndex"));
             Assert.Equal(480, Ui.Get<int>(simulator, "impulseEndIndex"));
-            Assert.Equal(22, Chart(simulator).Plot.Axes.GetLimits().Right, 6);
+            Assert.Equal(22, Ui.Chart(simulator).Plot.Axes.GetLimits().Right, 6);
         }
-
-        static FormsPlot Chart(Form form) => Ui.Get<FormsPlot>(form, "scottPlotChart");
 
         [Fact]
         public void SimulatedThrustFollowsTheProfileAndTheUnits()

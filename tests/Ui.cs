@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Reflection;
+using ScottPlot.WinForms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -48,6 +49,13 @@ namespace Tests
         }
 
         public static T Opened<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+
+        public static FormsPlot Chart(Form form) => Get<FormsPlot>(form, "scottPlotChart");
+
+        /// <summary>Raises a mouse event (OnMouseDown, OnMouseMove, OnMouseUp) on a control at a pixel.</summary>
+        public static void Mouse(Control control, string what, float x, float y) =>
+            typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0) });
 
         /// <summary>
         /// Runs an action that opens modal windows; each new one is handed once to the handler, which

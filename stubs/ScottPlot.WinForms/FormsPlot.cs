@@ -29,8 +29,8 @@ namespace ScottPlot.WinForms
             base.OnPaint(e);
             if (Width < 1 || Height < 1) return;
             Plot.ScaleFactor = DisplayScale;
-            byte[] png = Plot.GetImage(Width, Height).GetImageBytes(ImageFormat.Png);
-            using var bitmap = new System.Drawing.Bitmap(new MemoryStream(png));
+            using Image image = Plot.GetImage(Width, Height);
+            using var bitmap = new System.Drawing.Bitmap(new MemoryStream(image.GetImageBytes(ImageFormat.Png)));
             e.Graphics.DrawImage(bitmap, 0, 0);
         }
 
