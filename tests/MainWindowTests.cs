@@ -181,9 +181,10 @@ namespace Tests
             Ui.Answer(() => Ui.Click(main, "btnFreeAllDeviceData"), DialogResult.No);
             Ui.Click(main, "btnRefreshRigData");
             Assert.Equal(new[] { "12", "15" }, Runs(main));
+            Ui.Get<ComboBox>(main, "cmbRigTestRuns").SelectedItem = "12";
             Ui.Answer(() => Ui.Click(main, "btnFreeAllDeviceData"), DialogResult.Yes);
-            Ui.Click(main, "btnRefreshRigData");
             Assert.Empty(Runs(main));
+            Assert.Equal("Select data to save from rig", Ui.Answer(() => Ui.Click(main, "btnSaveFromRig")));
         }
 
         [Fact]

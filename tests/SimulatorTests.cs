@@ -41,8 +41,8 @@ namespace Tests
             Assert.Equal("Peak Thrust 5.1 kg/f, Average Thrust 2.87 kg/f | Burn time 2 seconds", Ui.Text(simulator, "lblRow2"));
             Assert.Equal(5098.6, Ui.Get<double[]>(simulator, "forceInGrams").Max(), 1);
 
-            ChangeImpulse(simulator, "radioNewtonSecond", "500", "5", "btnCancel");
-            Assert.EndsWith("Burn time 2 seconds", Ui.Text(simulator, "lblRow2"));
+            ChangeImpulse(simulator, "radioKilogramMeterSecond", "500", "5", "btnCancel");
+            Assert.Equal("Peak Thrust 5.1 kg/f, Average Thrust 2.87 kg/f | Burn time 2 seconds", Ui.Text(simulator, "lblRow2"));
             Assert.Equal(5098.6, Ui.Get<double[]>(simulator, "forceInGrams").Max(), 1);
 
             ChangeImpulse(simulator, "radioPoundForceSecond", "20", "2", "btnApply");

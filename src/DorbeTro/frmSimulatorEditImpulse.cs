@@ -39,6 +39,8 @@ namespace DorbeTro
             // the same value.
             txtImpulse.Text = impulse.ToString();
             txtBurnTime.Text = burnTime.ToString();
+            // Kept for Cancel, since the radio buttons set impulseUnits as soon as one is picked.
+            impulseUnitsOnOpen = impulseUnits;
 
         }
 
@@ -48,8 +50,10 @@ namespace DorbeTro
         public int impulseUnits;
         public double impulse;
         public double burnTime;
+        private int impulseUnitsOnOpen;
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            impulseUnits = impulseUnitsOnOpen;
             this.Close();
         }
 
@@ -90,7 +94,7 @@ namespace DorbeTro
                 return;
             }
             // Stored only once both fields parse. Cancel or a failed parse leaves the constructor
-            // values in impulse and burnTime.
+            // values in impulse and burnTime, and Cancel also the units the dialog opened with.
             impulse = newImpulse;
             burnTime = newBurnTime;
             this.Close();

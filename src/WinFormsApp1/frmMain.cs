@@ -369,8 +369,9 @@ namespace WinFormsApp1
             {
                 try
                 {
-                    // !CLR with 0 marks every slot free. The run list is not refreshed here.
+                    // !CLR with 0 marks every slot free.
                     serialPort.WriteLine($"!CLR 0");
+                    refreshRigRuns();
                 }
                 catch (Exception exception)
                 {
