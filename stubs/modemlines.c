@@ -3,18 +3,12 @@
    - Mono's SerialPort.Open sets DTR and RTS through the modem-line ioctls, and a pty has no modem
      lines, so the kernel says ENOTTY. TIOCMGET, TIOCMSET, TIOCMBIS and TIOCMBIC are answered with
      success where the kernel says ENOTTY (TIOCMGET reads no line set).
-   - A pty has no transmit queue: what was written already sits at the far end, and flushing the
-     output of a pty slave throws that away. So a command sent with Write would be lost to the
-     DiscardOutBuffer of the next query; tcflush(TCOFLUSH) on a pty slave does nothing here.
    Every other call is left as it is. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
-#include <sys/stat.h>
-#include <sys/sysmacros.h>
-#include <termios.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -33,16 +27,4 @@ int ioctl(int fd, unsigned long request, ...)
         return 0;
     }
     return result;
-}
-
-int tcflush(int fd, int queue)
-{
-    static int (*real_tcflush)(int, int);
-    struct stat st;
-    /* pty slaves have the character-device majors 136 to 143 */
-    if (queue == TCOFLUSH && fstat(fd, &st) == 0 && S_ISCHR(st.st_mode) && major(st.st_rdev) >= 136 && major(st.st_rdev) <= 143)
-        return 0;
-    if (!real_tcflush)
-        real_tcflush = (int (*)(int, int))dlsym(RTLD_NEXT, "tcflush");
-    return real_tcflush(fd, queue);
 }

@@ -13,6 +13,8 @@ namespace Tests
             Ui.Click(main, "btnRefreshComDevices");
             Ui.Get<ComboBox>(main, "comboBoxPorts").SelectedItem = rig.Port;
             Ui.Click(main, "btnConnect");
+            // A command that the stand loses then fails the test instead of hanging it.
+            Ui.Get<SerialPort>(main, "serialPort").ReadTimeout = 5000;
             return main;
         }
 
@@ -58,6 +60,12 @@ namespace Tests
             Assert.Equal("100", Ui.Text(main, "txtTriggerForce"));
             Assert.Equal("0", Ui.Text(main, "txtMatchDelay"));
             Assert.Equal(new[] { "12", "15" }, Runs(main));
+
+            // No prompt: Connect gives up with its error, and the rig buttons ask to connect.
+            using var silent = new Rig(null, prompts: false);
+            using var noStand = Connect(silent);
+            Assert.StartsWith("Error: ", Ui.Text(noStand, "lblComStatus"));
+            Assert.Equal("Connect to your rig", Ui.Answer(() => Ui.Click(noStand, "btnWeigh")));
         }
 
         [Fact]

@@ -102,16 +102,20 @@ namespace Tests
             Enumerable.Range(0, 880).Select(i => i < 80 ? 100 : i < 240 ? 2100 - 40.0 * (i - 80) / 160 : 0));
     }
 
-    /// <summary>The stand-in stand, started with stubs/rig.sh on a pseudo-terminal of its own.</summary>
+    /// <summary>
+    /// The stand-in stand, started with stubs/rig.sh on a pseudo-terminal of its own; or, where it
+    /// does not prompt, a port on which cat only echoes what it is sent.
+    /// </summary>
     sealed class Rig : IDisposable
     {
         static int count;
         public readonly string Port = $"/dev/ttyUSB{90 + count++}";
         readonly Process process;
 
-        public Rig(string args)
+        public Rig(string args, bool prompts = true)
         {
-            var start = new ProcessStartInfo("bash", $"{Ui.Root}/stubs/rig.sh {args}") { UseShellExecute = false };
+            var start = prompts ? new ProcessStartInfo("bash", $"{Ui.Root}/stubs/rig.sh {args}") { UseShellExecute = false }
+                : new ProcessStartInfo("socat", $"pty,link={Port},raw,echo=0 exec:cat") { UseShellExecute = false };
             start.EnvironmentVariables["RIG_PORT"] = Port;
             process = Process.Start(start);
             for (int i = 0; i < 100 && !File.Exists(Port); i++) Thread.Sleep(100);

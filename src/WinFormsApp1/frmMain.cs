@@ -85,6 +85,8 @@ namespace WinFormsApp1
             if (comboBoxPorts.SelectedItem != null)
             {
                 string selectedPort = comboBoxPorts.SelectedItem.ToString() ?? string.Empty;
+                // A port opened by an earlier Connect is closed first, so it is not left held.
+                serialPort?.Close();
                 serialPort = new SerialPort(selectedPort);
 
                 try
@@ -99,16 +101,20 @@ namespace WinFormsApp1
 
                     // Clear the input buffer by reading it out
                     serialPort.WriteLine(string.Empty);
-                    // This waits on the UI thread until the stand sends its ">" prompt. The port
-                    // keeps its default infinite ReadTimeout.
+                    // This waits on the UI thread for the stand's ">" prompt, for at most five
+                    // seconds; the later reads keep the default infinite ReadTimeout.
+                    serialPort.ReadTimeout = 5000;
                     serialPort.ReadTo(">");
+                    serialPort.ReadTimeout = SerialPort.InfiniteTimeout;
 
                     lblComStatus.Text = $"Connected to {selectedPort}";
                     lblComStatus.ForeColor = Color.Green;
                 }
                 catch (Exception ex)
                 {
-                    // The port object stays assigned after a failure here.
+                    // The port object stays assigned after a failure here, but closed, so the rig
+                    // buttons do not take it as connected.
+                    serialPort.Close();
                     lblComStatus.Text = $"Error: {ex.Message}";
                     return;
                 }
@@ -225,15 +231,15 @@ namespace WinFormsApp1
         }
 
         /// <summary>
-        /// Both buffers are emptied first so that leftover bytes from earlier commands, including
-        /// those sent with Write and never read back, are not taken as this reply. Every reply ends
-        /// with a carriage return followed by 0x1A, and ReadTo returns only the text before that
-        /// pair.
+        /// The input buffer is emptied first so that leftover bytes from earlier replies are not
+        /// taken as this reply. The output is flushed, not discarded, so that a command written
+        /// just before still reaches the stand. Every reply ends with a carriage return followed
+        /// by 0x1A, and ReadTo returns only the text before that pair.
         /// </summary>
         string readFromConsole(string command)
         {
             serialPort.DiscardInBuffer();
-            serialPort.DiscardOutBuffer();
+            serialPort.BaseStream.Flush();
             serialPort.WriteLine(command);
 
             return serialPort.ReadTo("\r\x1A");
@@ -338,7 +344,7 @@ namespace WinFormsApp1
                 txtTriggerForce.Text = "0";
             }
 
-            serialPort.Write($"!TRG {txtTriggerForce.Text}");
+            serialPort.WriteLine($"!TRG {txtTriggerForce.Text}");
             // The status is read back so the boxes show the stand's stored values.
             string data = readFromConsole("!INF");
             refreshRigData(data);
@@ -423,11 +429,11 @@ namespace WinFormsApp1
             // Index 0 is the 80-sample option and sends !80S. Any other index sends !40S.
             if (cmbSampleSize.SelectedIndex == 0)
             {
-                serialPort.Write("!80S");
+                serialPort.WriteLine("!80S");
             }
             else
             {
-                serialPort.Write("!40S");
+                serialPort.WriteLine("!40S");
             }
 
             string data = readFromConsole("!INF");
@@ -448,7 +454,7 @@ namespace WinFormsApp1
                 txtMatchDelay.Text = "0";
             }
 
-            serialPort.Write($"!DLY {txtMatchDelay.Text}");
+            serialPort.WriteLine($"!DLY {txtMatchDelay.Text}");
             string data = readFromConsole("!INF");
             refreshRigData(data);
         }
@@ -491,7 +497,7 @@ namespace WinFormsApp1
             // run.
             if (chkDeleteAfterReading.Checked)
             {
-                serialPort.Write($"!CLR {deviceIndex}");
+                serialPort.WriteLine($"!CLR {deviceIndex}");
                 refreshRigRuns();
             }
         }

@@ -23,16 +23,11 @@ namespace Rig
 
             Stream input = Console.OpenStandardInput();
             output = Console.OpenStandardOutput();
-            // A command starts at '!' and ends at CR LF or at the next '!'.
+            // A command ends at CR LF.
             var command = new StringBuilder();
             int b;
             while ((b = input.ReadByte()) >= 0)
             {
-                if (b == '!' && command.Length > 0)
-                {
-                    Execute(command.ToString());
-                    command.Clear();
-                }
                 if (b == '\n')
                 {
                     if (command.Length == 0) Send(">"); else Execute(command.ToString());
