@@ -22,8 +22,8 @@ namespace Tests
         {
             using var analysis = Open(Ui.WriteRun7());
             Assert.Equal("Run #7", Ui.Text(analysis, "lblRunNumber"));
-            Assert.Equal("Peak Thrust 2.1 kg/f, Average Thrust 2.08 kg/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
-            Assert.Equal("Impulse 40.29 Newton Seconds (4.11 kg m/s) | Fuel consumed 51.36 grams", Ui.Text(analysis, "lblRow3"));
+            Assert.Equal("Peak Thrust 2 kg/f, Average Thrust 2 kg/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
+            Assert.Equal("Impulse 38.74 Newton Seconds (38.74 kg m/s) | Fuel consumed 49.38 grams", Ui.Text(analysis, "lblRow3"));
             Assert.Equal("Thrust (Grams)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
             Assert.Equal(2000, Ui.Chart(analysis).Plot.GetPlottables<ScottPlot.Plottables.Scatter>().Single().Data.GetScatterPoints()[120].Y, 0);
         }
@@ -48,14 +48,15 @@ namespace Tests
             Ui.Type(analysis, "txtTotalGrossWeight", "1000");
             Ui.Type(analysis, "txtHeaderDiameter", "25.4");
             Ui.Click(analysis, "btnToggleUnits");
-            Assert.Equal("Peak Thrust 4.63 lb/f, Average Thrust 4.59 lb/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
-            Assert.Equal("Impulse 9.06 lb/f s (3030.26 lb/f ft/s) | Fuel consumed 1.81 ounces", Ui.Text(analysis, "lblRow3"));
+            Assert.Equal("Peak Thrust 4.41 lb/f, Average Thrust 4.41 lb/f | Burn time 1.99 seconds", Ui.Text(analysis, "lblRow2"));
+            Assert.Equal("Impulse 8.71 lb/f s (280.2 lb/f ft/s) | Fuel consumed 1.74 ounces", Ui.Text(analysis, "lblRow3"));
             Assert.Equal("Thrust (Pounds)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
+            Assert.Equal(0, Ui.Chart(analysis).Plot.GetPlottables<ScottPlot.Plottables.Scatter>().Single().Data.GetScatterPoints()[40].Y);
             Assert.Equal(35.274, double.Parse(Ui.Text(analysis, "txtTotalGrossWeight")), 3);
             Assert.Equal(1, double.Parse(Ui.Text(analysis, "txtHeaderDiameter")), 6);
             Assert.Equal("inch(es)", Ui.Text(analysis, "lblHeaderDiameterUnits"));
             Ui.Click(analysis, "btnToggleUnits");
-            Assert.StartsWith("Peak Thrust 2.1 kg/f", Ui.Text(analysis, "lblRow2"));
+            Assert.StartsWith("Peak Thrust 2 kg/f", Ui.Text(analysis, "lblRow2"));
             Assert.Equal(1000, double.Parse(Ui.Text(analysis, "txtTotalGrossWeight")), 3);
             Assert.Equal("Gram(s)", Ui.Text(analysis, "lblGrossTotalWeightUnits"));
         }
@@ -80,6 +81,10 @@ namespace Tests
             Ui.Get<RadioButton>(analysis, "btnGraphTypeSpeed").Checked = true;
             Ui.Click(analysis, "btnReplot");
             Assert.Equal("Speed (Meters per second)", Ui.Chart(analysis).Plot.Axes.Left.Label.Text);
+            // The rocket rests on the pad through the lead-in and leaves it with the first thrust.
+            double[] speeds = Ui.Get<double[]>(analysis, "speeds");
+            Assert.Equal(0, speeds[79]);
+            Assert.True(speeds[80] > 0);
 
             Ui.Type(analysis, "txtTotalGrossWeight", "half a kilo");
             Assert.Equal("Invalid gross weight", Ui.Answer(() => Ui.Click(analysis, "btnReplot")));
@@ -105,7 +110,14 @@ namespace Tests
         {
             using var analysis = Open(Ui.WriteRun7());
             FormsPlot chart = Ui.Chart(analysis);
+            // Each render attaches the crosshair anew, yet a move draws the chart once after the
+            // draw that MouseAt makes for the layout.
+            Ui.Click(analysis, "btnToggleUnits");
+            Ui.Click(analysis, "btnToggleUnits");
+            int paints = 0;
+            chart.Paint += (s, e) => paints++;
             MouseAt(chart, 1.5, 2000);
+            Assert.Equal(2, paints);
             Assert.StartsWith("Selected Time (Seconds)=1.5, Thrust (Grams)=2000", Ui.Text(analysis, "lblChartInfo"));
             Assert.True(Ui.Get<ScottPlot.Plottables.Crosshair>(analysis, "MyCrosshair").IsVisible);
             MouseAt(chart, 6, 1000);

@@ -167,7 +167,7 @@ namespace Tests
 
             using var analysis = Ui.Show(new frmAnalysis(false, path));
             Assert.Equal("Run #12", Ui.Text(analysis, "lblRunNumber"));
-            Assert.StartsWith("Peak Thrust 1.74 kg/f", Ui.Text(analysis, "lblRow2"));
+            Assert.StartsWith("Peak Thrust 1.7 kg/f", Ui.Text(analysis, "lblRow2"));
             Assert.EndsWith("Burn time 0.98 seconds", Ui.Text(analysis, "lblRow2"));
         }
 

@@ -81,10 +81,22 @@ namespace Tests
             DragMiddlePoint(simulator, "btnCancel");
             Assert.Equal(profile, Ui.Get<(double, double)[]>(simulator, "simulatorHeightProfile"));
             Assert.Equal(after, Ui.Text(simulator, "lblRow2"));
+
+            // A press on the first point drags nothing, even where the pointer then passes an inner one.
+            (double, double)[] shape = [(0, 0), (0.25, 0.5), (0.5, 0.75), (0.75, 1), (1, 0)];
+            using var dialog = Ui.Show(new frmSimulatorEditProfile(shape));
+            FormsPlot chart = Ui.Chart(dialog);
+            chart.Refresh();
+            Pixel from = chart.Plot.GetPixel(new Coordinates(0, 0)), to = chart.Plot.GetPixel(new Coordinates(25, 50));
+            Ui.Mouse(chart, "OnMouseDown", from.X, from.Y);
+            for (int step = 1; step <= 20; step++) Ui.Mouse(chart, "OnMouseMove", from.X + (to.X - from.X) * step / 20, from.Y + (to.Y - from.Y) * step / 20);
+            Ui.Mouse(chart, "OnMouseUp", to.X, to.Y);
+            Ui.Click(dialog, "btnOK");
+            Assert.Equal(shape, dialog.simulatorHeightProfile.Select(point => (point.x, point.y)));
         }
 
         [Fact]
-        public void SamplesArePlacedAfterOneSecondForWholeSecondsOfBurn()
+        public void SamplesArePlacedAfterOneSecondForTheWholeBurn()
         {
             using var simulator = Ui.Show(new frmAnalysis(true, ""));
             MethodInfo refreshSim = typeof(frmAnalysis).GetMethod("refreshSim", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -93,10 +105,16 @@ namespace Tests
             refreshSim.Invoke(simulator, null);
             double[] force = Ui.Get<double[]>(simulator, "forceInGrams");
             Assert.Equal(80, Ui.Get<int>(simulator, "impulseStartIndex"));
-            Assert.Equal(320, Ui.Get<int>(simulator, "impulseEndIndex"));
+            Assert.Equal(360, Ui.Get<int>(simulator, "impulseEndIndex"));
             Assert.Equal(0, force[79]);
-            Assert.True(force[81] > 0 && force[319] > 0);
-            Assert.Equal(0, force[320]);
+            Assert.True(force[81] > 0 && force[359] > 0);
+            Assert.Equal(0, force[360]);
+
+            // Under a second of burn.
+            Ui.Set(simulator, "simulatorBurnTime", 0.5);
+            refreshSim.Invoke(simulator, null);
+            Assert.Equal(120, Ui.Get<int>(simulator, "impulseEndIndex"));
+            Assert.EndsWith("Burn time 0.5 seconds", Ui.Text(simulator, "lblRow2"));
 
             // Burns over 10 s are sampled at 40 a second in the 22 s window.
             Ui.Set(simulator, "simulatorBurnTime", 11.0);
@@ -112,6 +130,9 @@ namespace Tests
             using var simulator = new frmAnalysis(true, "");
             (double, double)[] profile = [(0, 0), (0.25, 0.5), (0.5, 0.75), (0.75, 1), (1, 0)];
             // 60 % of the burn lies between 0.5 and 0.75 of the profile: a factor of 0.85 on 50 N.
+            Assert.Equal(50 * 0.85 * 101.972, simulator.GenerateSimData(100, 2, 160, profile)[96], 6);
+            // A kilogram-meter per second is a newton-second.
+            Ui.Set(simulator, "simulatorImpulseUnits", 2);
             Assert.Equal(50 * 0.85 * 101.972, simulator.GenerateSimData(100, 2, 160, profile)[96], 6);
             Ui.Set(simulator, "simulatorImpulseUnits", 3);
             Assert.Equal(50 * 0.85 * 453.592, simulator.GenerateSimData(100, 2, 160, profile)[96], 6);

@@ -13,6 +13,7 @@ namespace DorbeTro
     {
         private Scatter MyScatter;
         private Crosshair MyCrosshair;
+        private MouseEventHandler crossHairMouseMove;
 
         private double specificImpulse = 80;
         private bool useMetric = true;
@@ -264,6 +265,11 @@ namespace DorbeTro
             CalculateFuelLoss();
             SetImpulseStartEndIndex();
             CorrectMassForFuelLoss();
+            // The pounds and the window copies are taken again from the corrected samples, so the
+            // stats and the imperial chart leave out the motor's weight as the metric chart does.
+            forceInPounds = forceInGrams.Select(GramsToPounds).ToArray();
+            impulseMass = forceInGrams.Skip(impulseStartIndex).Take(impulseEndIndex - impulseStartIndex).ToArray();
+            impulseMassInPounds = forceInPounds.Skip(impulseStartIndex).Take(impulseEndIndex - impulseStartIndex).ToArray();
 
             // This reduces to 1 / resolution, the seconds between samples; that is 0.0125 s at 80
             // per second.
@@ -331,7 +337,8 @@ namespace DorbeTro
                 double impulseInGrams = CalculateImpulse(impulseTime, impulseMass); // in "grams of f seconds"
                 // Grams-force-seconds to newton-seconds.
                 impulse = GramsForceToNewstonsForce(impulseInGrams);
-                impulseInPounds = (CalculateImpulse(impulseTime, impulseMass) / 1000);
+                // Kilogram-meters per second equal newton-seconds.
+                impulseInPounds = GramsForceToNewstonsForce(CalculateImpulse(impulseTime, impulseMass));
                 consumedMass = CalculateConsumedMass(impulse); 
 
             }
@@ -342,7 +349,9 @@ namespace DorbeTro
                 // Grams-force-seconds to pounds-force-seconds, the unit CalculateConsumedMass
                 // expects when useMetric is false.
                 impulse = CalculateImpulse(impulseTime, impulseMass) * 0.00220462;
-                impulseInPounds = CalculateImpulse(impulseTime, impulseMass) * 0.73756;
+                // Grams-force-seconds to pound-feet per second; 14.098 is grams-force-seconds per
+                // lb·ft/s.
+                impulseInPounds = CalculateImpulse(impulseTime, impulseMass) / 14.098;
                 consumedMass = CalculateConsumedMass(impulse);
             }
 
@@ -489,8 +498,10 @@ namespace DorbeTro
             MyCrosshair.MarkerShape = ScottPlot.MarkerShape.OpenCircle;
             MyCrosshair.MarkerSize = 15;
             // The handler reads MyScatter and MyCrosshair when the mouse moves, so it acts on
-            // whatever was assigned last.
-            scottPlotChart.MouseMove += (s, e) => {
+            // whatever was assigned last. The previous render's handler is removed first, so only
+            // one handler, with this graph type, is attached.
+            scottPlotChart.MouseMove -= crossHairMouseMove;
+            crossHairMouseMove = (s, e) => {
                 ScottPlot.Pixel mousePixel = new(e.X, e.Y);
                 ScottPlot.Coordinates mouseCoordinates = scottPlotChart.Plot.GetCoordinates(mousePixel);
                 // Searches within 15 pixels of the cursor using the last rendered layout; with
@@ -528,6 +539,7 @@ namespace DorbeTro
                     lblChartInfo.Text = "No point selected";
                 }
             };
+            scottPlotChart.MouseMove += crossHairMouseMove;
         }
 
         private void btnShowImpulse_Click(object sender, EventArgs e)
@@ -578,13 +590,13 @@ namespace DorbeTro
         private void btnPrint_Click(object sender, System.EventArgs e)
         {
             // Take a screenshot of *this* form (the entire form, not just chart)
-            Bitmap screenshot = new(this.Width, this.Height);
+            using Bitmap screenshot = new(this.Width, this.Height);
             // Captures the whole form at its outer size, not only the chart, and prints it
             // unscaled from the page corner in landscape.
             this.DrawToBitmap(screenshot, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
 
             // Print the screenshot
-            System.Drawing.Printing.PrintDocument pd = new();
+            using System.Drawing.Printing.PrintDocument pd = new();
 
             pd.PrintPage += (s, ev) =>
             {
@@ -753,10 +765,11 @@ namespace DorbeTro
                 // Calculate the speed in meters per second
                 speedInMetersPerSecond = speedInMetersPerSecond + (Acceleration * deltaTime);
 
-                // Only the stored value is floored at zero; the running speed carries on below
-                // zero into the next step.
+                // The speed is floored at zero, as the rocket rests on the pad until the thrust
+                // lifts its weight.
                 if (speedInMetersPerSecond < 0)
                 {
+                    speedInMetersPerSecond = 0;
                     speeds[i] = 0;
                 }
                 else if (useMetric)
@@ -799,10 +812,10 @@ namespace DorbeTro
                     break;
 
             }
-            // The cast applies to the burn time before the multiply, so fractional seconds are
-            // dropped. For example, 3.5 s at 80 samples per second gives 240 samples, and the
-            // window below is also 240 long (start 80, end 320).
-            int simulatorSamples = (int)simulatorBurnTime * resolution;
+            // The cast applies after the multiply, so fractional seconds are kept. For example,
+            // 3.5 s at 80 samples per second gives 280 samples, and the window below is also 280
+            // long (start 80, end 360).
+            int simulatorSamples = (int)(simulatorBurnTime * resolution);
             forceInGrams = new double[880];
             forceInPounds = new double[880];
             time = new double[880];
@@ -812,10 +825,10 @@ namespace DorbeTro
 
             // Calculuate start and end
             impulseStartIndex = 880 / (int)maxRunTime;
-            // The window ends after one second plus the whole seconds of burn. The copy loop stays
-            // inside the 880-sample arrays only while that end is at most 880, which means burns
-            // under 22 s at 40 samples per second.
-            impulseEndIndex = ((int)simulatorBurnTime + 1 ) * resolution;
+            // The window ends after one second plus the burn's samples. The copy loop stays inside
+            // the 880-sample arrays only while that end is at most 880, which means burns of at
+            // most 21 s at 40 samples per second.
+            impulseEndIndex = impulseStartIndex + simulatorSamples;
             impulseDurationInSeconds = simulatorBurnTime;
 
 
@@ -893,11 +906,11 @@ namespace DorbeTro
                 double heightFactor = GetHeightFactor(burnRatio, heightProfile);
                 double sample = forcePerSecond * heightFactor;
 
-                // Results are in grams-force; 101.972 is grams-force per newton and 453.592 is
-                // grams per pound.
+                // Results are in grams-force; 101.972 is grams-force per newton (a kilogram-meter
+                // per second is a newton-second) and 453.592 is grams per pound.
                 thrust[i] = simulatorImpulseUnits switch
                 {
-                    2 => sample * 1000,
+                    2 => sample * 101.972,
                     3 => sample * 453.592,
                     4 => sample * 14.098,
                     _ => sample * 101.972 // Newtons are the impulse default.
@@ -936,7 +949,7 @@ namespace DorbeTro
 
         private void btnChangeImpulse_Click(object sender, EventArgs e)
         {
-            frmSimulatorEditImpulse formSimulatorEditImpulse = new(simulatorImpulseUnits, simulatorImpulse, simulatorBurnTime);
+            using frmSimulatorEditImpulse formSimulatorEditImpulse = new(simulatorImpulseUnits, simulatorImpulse, simulatorBurnTime);
             formSimulatorEditImpulse.ShowDialog();
             simulatorImpulseUnits = formSimulatorEditImpulse.impulseUnits;
             simulatorImpulse = formSimulatorEditImpulse.impulse;
@@ -946,7 +959,7 @@ namespace DorbeTro
 
         private void btnChangeProfile_Click(object sender, EventArgs e)
         {
-            frmSimulatorEditProfile formSimulatorEditProfile = new(simulatorHeightProfile);
+            using frmSimulatorEditProfile formSimulatorEditProfile = new(simulatorHeightProfile);
             formSimulatorEditProfile.ShowDialog();
             simulatorHeightProfile = formSimulatorEditProfile.simulatorHeightProfile;
             refreshSim();

@@ -44,8 +44,9 @@ namespace DorbeTro
             ScottPlot.Coordinates mouseLocation = scottPlotChart.Plot.GetCoordinates(mousePixel);
             ScottPlot.DataPoint nearest = MyScatter.Data.GetNearest(mouseLocation, scottPlotChart.Plot.LastRender, 15);
 
-            // Null when no point lies within 15 pixels of the press, so later moves drag nothing.
-            IndexBeingDragged = nearest.IsReal ? nearest.Index : null;
+            // Null when no inner point lies within 15 pixels of the press, so later moves drag
+            // nothing; points 0 and 4 cannot be dragged.
+            IndexBeingDragged = nearest.IsReal && nearest.Index != 0 && nearest.Index != 4 ? nearest.Index : null;
         }
 
         private void FormsPlot1_MouseUp(object? sender, MouseEventArgs e)
