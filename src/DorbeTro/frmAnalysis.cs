@@ -2,7 +2,6 @@ using ScottPlot;
 using ScottPlot.Plottables;
 using ScottPlot.WinForms;
 using System;
-using System.CodeDom.Compiler;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,10 +48,10 @@ namespace DorbeTro
         /// <summary>
         /// filepath is read only outside simulator mode.
         /// </summary>
-        public frmAnalysis(bool SimulatorModestring, string filepath = "" )
+        public frmAnalysis(bool simulatorMode, string filepath = "" )
         {
             InitializeComponent();
-            SimulatorMode = SimulatorModestring;
+            SimulatorMode = simulatorMode;
             csvFilepath = filepath;
         }
 
@@ -61,7 +60,7 @@ namespace DorbeTro
             return grams * 0.00220462;
         }
 
-        private double GramsForceToNewstonsForce(double gramsForce)
+        private double GramsForceToNewtonsForce(double gramsForce)
         {
             return gramsForce * 0.00980665;
         }
@@ -73,20 +72,20 @@ namespace DorbeTro
                 impulseN = impulse;
             }
             else{
-                impulseN = (impulse * 4.44822);// convert impulse to N*s from lb.f s
+                impulseN = impulse * 4.44822;// convert impulse to N*s from lb.f s
             }
             // Mass = impulse / (Isp × g). For example, 100 N·s at Isp 80 and g 9.80665 is about
             // 0.1275 kg, or 127.5 g. Gravity is only set in frmAnalysis_Load; before that it is 0
             // and the result is infinite.
-            double inverseWeightSpecificImpulse = specificImpulse * Gravity;
-            double massFlow = (impulseN / inverseWeightSpecificImpulse); // kg
+            double exhaustVelocity = specificImpulse * Gravity;
+            double consumedKilograms = impulseN / exhaustVelocity;
             if (useMetric)
             {
-                return massFlow * 1000; // convert to grams
+                return consumedKilograms * 1000; // convert to grams
             }
             else {
                 // grams to oz = 1 gram = 0.03527396 oz
-                return (massFlow*1000) * 0.03527396; // convert to ounces
+                return consumedKilograms * 1000 * 0.03527396; // convert to ounces
             }
         }
 
@@ -117,24 +116,24 @@ namespace DorbeTro
 
             // The impulse is taken to start once the force rises above tareStart
             // by a fortieth of the peak above tareStart
-            double tareEnd = ((peakForceInGramsValue - tareStart) / 40) + tareStart;
+            double impulseStartThreshold = ((peakForceInGramsValue - tareStart) / 40) + tareStart;
 
 
-            // Lets go through the data to find the start of the impulse with the tareEnd
+            // Lets go through the data to find the start of the impulse with that threshold
             int i = 0;
             // With a 2500 g peak and a 500 g tareStart the threshold is 550 g, and the first
             // sample at or above it starts the window. If no sample reaches it, the index ends at
             // the array length.
             for (; i < forceInGrams.Length; i++)
             {
-                if (forceInGrams[i] >= tareEnd) { break; }
+                if (forceInGrams[i] >= impulseStartThreshold) { break; }
             }
             impulseStartIndex = i;
 
             // Walk back from the end to find the last non-zero sample before the
             // trailing zeros, which marks where the impulse has finished
-            int x = forceInGrams.Length - 1;
-            i = x;
+            int lastIndex = forceInGrams.Length - 1;
+            i = lastIndex;
             // Scanning back, this stops at the last place where a zero follows a non-zero sample.
             // The loop never tests index 0, so ending at 0 means no such place was found.
             for (; i > 0; i--)
@@ -148,18 +147,18 @@ namespace DorbeTro
             // No drop to zero was found, so the window runs to the last sample.
             if (i == 0)
             {
-                impulseEndIndex = x;
+                impulseEndIndex = lastIndex;
             }
             // A drop to zero before the start threshold also falls back to the last sample.
             if (impulseEndIndex < impulseStartIndex)
             {
-                impulseEndIndex = x;
+                impulseEndIndex = lastIndex;
             }
 
             int impulseDurationIndexes = impulseEndIndex - impulseStartIndex;
 
             // For example, 240 samples at 80 per second is a 3 s burn.
-            impulseDurationInSeconds = (double)impulseDurationIndexes / (double)resolution;
+            impulseDurationInSeconds = (double)impulseDurationIndexes / resolution;
 
             // Finally, create some arrays for the impulse window
             // Skip ahead the number of bytes equal to the start index, then grab the bytes equal to the interval.
@@ -173,7 +172,7 @@ namespace DorbeTro
             // The tare offset drops by this much per sample, so it falls by about fuelLoss across
             // the window; 60 g over 120 samples is 0.5 g per sample. With an empty window the
             // divisor is zero, and double division gives infinity or NaN rather than throwing.
-            double lossDividedByImpulse = fuelLoss / (impulseEndIndex - impulseStartIndex);
+            double lossPerSample = fuelLoss / (impulseEndIndex - impulseStartIndex);
 
             // Correct the data
             double massLoss = tareStart;
@@ -193,7 +192,7 @@ namespace DorbeTro
                 if (forceInGrams[i] < 0) { forceInGrams[i] = 0; }
 
                 // Set the correction for the next value
-                massLoss = massLoss - lossDividedByImpulse;
+                massLoss = massLoss - lossPerSample;
             }
 
             // Impulse has ended
@@ -273,7 +272,7 @@ namespace DorbeTro
 
             // This reduces to 1 / resolution, the seconds between samples; that is 0.0125 s at 80
             // per second.
-            sampleRate = maxRunTime / (maxRunTime * (double)resolution);
+            sampleRate = maxRunTime / (maxRunTime * resolution);
         }
 
         public void InitializeTareVariables()
@@ -325,7 +324,7 @@ namespace DorbeTro
             double maxThrust;
             double avgThrust;
             double impulse;
-            double impulseInPounds ;
+            double impulseInMomentumUnits;
             double consumedMass ;
 
             if (useMetric)
@@ -333,12 +332,12 @@ namespace DorbeTro
                 // Max and Average throw InvalidOperationException when the impulse window is
                 // empty. Window values are grams-force, so dividing by 1000 gives kilograms-force.
                 maxThrust = impulseMass.Max() / 1000;
-                avgThrust = (impulseMass.Average()) / 1000;
+                avgThrust = impulseMass.Average() / 1000;
                 double impulseInGrams = CalculateImpulse(impulseTime, impulseMass); // in "grams of f seconds"
                 // Grams-force-seconds to newton-seconds.
-                impulse = GramsForceToNewstonsForce(impulseInGrams);
+                impulse = GramsForceToNewtonsForce(impulseInGrams);
                 // Kilogram-meters per second equal newton-seconds.
-                impulseInPounds = GramsForceToNewstonsForce(CalculateImpulse(impulseTime, impulseMass));
+                impulseInMomentumUnits = impulse;
                 consumedMass = CalculateConsumedMass(impulse); 
 
             }
@@ -348,17 +347,17 @@ namespace DorbeTro
                 avgThrust = impulseMassInPounds.Average();
                 // Grams-force-seconds to pounds-force-seconds, the unit CalculateConsumedMass
                 // expects when useMetric is false.
-                impulse = CalculateImpulse(impulseTime, impulseMass) * 0.00220462;
+                impulse = GramsToPounds(CalculateImpulse(impulseTime, impulseMass));
                 // Grams-force-seconds to pound-feet per second; 14.098 is grams-force-seconds per
                 // lb·ft/s.
-                impulseInPounds = CalculateImpulse(impulseTime, impulseMass) / 14.098;
+                impulseInMomentumUnits = CalculateImpulse(impulseTime, impulseMass) / 14.098;
                 consumedMass = CalculateConsumedMass(impulse);
             }
 
 
             
             lblRow2.Text = $"Peak Thrust {Math.Round(maxThrust, 2)} {(useMetric ? "kg/f" : "lb/f")}, Average Thrust {Math.Round(avgThrust, 2)} {(useMetric ? "kg/f" : "lb/f")} | Burn time {Math.Round(impulseDurationInSeconds, 2)} seconds";
-            lblRow3.Text = $"Impulse {Math.Round(impulse, 2)} {(useMetric ? "Newton Seconds" : "lb/f s")} ({Math.Round(impulseInPounds, 2)} {(useMetric ? "kg m/s" : "lb/f ft/s")}) | Fuel consumed {Math.Round(consumedMass, 2)} {(useMetric ? "grams" : "ounces")}";
+            lblRow3.Text = $"Impulse {Math.Round(impulse, 2)} {(useMetric ? "Newton Seconds" : "lb/f s")} ({Math.Round(impulseInMomentumUnits, 2)} {(useMetric ? "kg m/s" : "lb/f ft/s")}) | Fuel consumed {Math.Round(consumedMass, 2)} {(useMetric ? "grams" : "ounces")}";
         }
 
         private void renderForceChart()
@@ -818,7 +817,6 @@ namespace DorbeTro
             int simulatorSamples = (int)(simulatorBurnTime * resolution);
             forceInGrams = new double[880];
             forceInPounds = new double[880];
-            time = new double[880];
 
             time = Enumerable.Range(0, forceInGrams.Length).Select(i => (double)i / resolution).ToArray();
 
@@ -834,9 +832,8 @@ namespace DorbeTro
 
             // Scale it
             impulseTime = time.Skip(impulseStartIndex).Take(impulseEndIndex - impulseStartIndex).ToArray();
-            double[] impulseMass = GenerateSimData((double)simulatorImpulse, (double)simulatorBurnTime, simulatorSamples, simulatorHeightProfile);
-            this.impulseMass = impulseMass;
-            this.impulseMassInPounds = impulseMass.Select(GramsToPounds).ToArray();
+            impulseMass = GenerateSimData(simulatorImpulse, simulatorBurnTime, simulatorSamples, simulatorHeightProfile);
+            impulseMassInPounds = impulseMass.Select(GramsToPounds).ToArray();
 
             for (int counter = impulseStartIndex; counter < impulseEndIndex; counter++) {
                 // The generated array holds exactly end - start values, so the offset index stays
@@ -851,7 +848,7 @@ namespace DorbeTro
             tareFinish = 0;
             CalculateFuelLoss();
             CorrectMassForFuelLoss();
-            sampleRate = maxRunTime / (maxRunTime * (double)resolution);
+            sampleRate = maxRunTime / (maxRunTime * resolution);
             // The peak is found after the samples are placed, since CalculateMaxForce scans
             // forceInGrams.
             CalculateMaxForce();
@@ -866,7 +863,7 @@ namespace DorbeTro
         /// </summary>
         private double simulatorBurnTime = 11;
 
-        // The simulator height profile is measured by % of burn time
+        // The simulator height profile is measured by fraction of burn time
         private (double, double)[] simulatorHeightProfile =
         [
             (0, 0),
@@ -896,13 +893,13 @@ namespace DorbeTro
             // Average thrust per second of burn. For example, 100 N·s over 2 s is 50 N; at factor
             // 1 and the default unit it becomes 50 × 101.972 ≈ 5099 g.
             double forcePerSecond = impulse / burnTime;
-            double peroid = (double)burnTime / (double)samples;
+            double period = burnTime / samples;
 
             for (int i = 0; i < samples; i++)
             {
                 // This equals i / samples, so the ratio runs from 0 up to just under 1. With 240
                 // samples, i = 60 gives 0.25, which is a factor of 0.5 on the default profile.
-                double burnRatio = (double)(i * peroid) / burnTime;
+                double burnRatio = i * period / burnTime;
                 double heightFactor = GetHeightFactor(burnRatio, heightProfile);
                 double sample = forcePerSecond * heightFactor;
 
@@ -926,11 +923,11 @@ namespace DorbeTro
         /// extrapolates. With the default profile, 0.6 lies between (0.5, 0.75) and (0.75, 1) at
         /// fraction 0.4, which gives a factor of 0.85.
         /// </summary>
-        private static double GetHeightFactor(double currentBurnPercentage, (double, double)[] heightProfile)
+        private static double GetHeightFactor(double burnRatio, (double, double)[] heightProfile)
         {
             for (int i = 1; i < heightProfile.Length; i++)
             {
-                if (currentBurnPercentage <= heightProfile[i].Item1)
+                if (burnRatio <= heightProfile[i].Item1)
                 {
                     double t1 = heightProfile[i - 1].Item1;
                     double h1 = heightProfile[i - 1].Item2;
@@ -939,7 +936,7 @@ namespace DorbeTro
 
                     // Two points with the same fraction make this a division by zero, giving NaN
                     // or infinity.
-                    double fraction = (currentBurnPercentage - t1) / (t2 - t1);
+                    double fraction = (burnRatio - t1) / (t2 - t1);
                     return h1 + fraction * (h2 - h1);
                 }
             }
