@@ -121,7 +121,7 @@ namespace WinFormsApp1
             }
             else
             {
-                lblComStatus.Text = $"Please select a COM port.";
+                lblComStatus.Text = "Please select a COM port.";
                 return;
             }
 
@@ -376,7 +376,7 @@ namespace WinFormsApp1
                 try
                 {
                     // !CLR with 0 marks every slot free.
-                    serialPort.WriteLine($"!CLR 0");
+                    serialPort.WriteLine("!CLR 0");
                     refreshRigRuns();
                 }
                 catch (Exception exception)
@@ -476,10 +476,10 @@ namespace WinFormsApp1
 
             // The combo items are run numbers, not slot numbers. rigAvailableSaves turns a run
             // number into the slot that !GET expects.
-            int rigRunIndex = int.Parse(cmbRigTestRuns.SelectedItem.ToString());
+            int rigRunNumber = int.Parse(cmbRigTestRuns.SelectedItem.ToString());
 
             // This lookup fails when the combo and the map come from different !MEM reads.
-            if (!rigAvailableSaves.TryGetValue(rigRunIndex, out int deviceIndex))
+            if (!rigAvailableSaves.TryGetValue(rigRunNumber, out int deviceIndex))
             {
                 MessageBox.Show("The list and memory data don't match. Please refresh the list and try again.", "Refresh the list and try agian", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -490,7 +490,7 @@ namespace WinFormsApp1
             ParseAndWriteRocketRunToCsv(rigRun);
             UpdateListOfSavedRuns();
 
-            lblSaveFromRigStatus.Text = $"{cmbRigTestRuns.SelectedItem.ToString()} saved from rig!";
+            lblSaveFromRigStatus.Text = $"{cmbRigTestRuns.SelectedItem} saved from rig!";
             lblSaveFromRigStatus.Visible = true;
 
             // The list is refreshed after the clear so that the combo and map drop the removed
@@ -511,23 +511,23 @@ namespace WinFormsApp1
         {
             string rawRundata = "";
             string intData = "";
-            int someDigit = -1;
+            int separatorIndex = -1;
 
             string stringToParse = input;
-            someDigit = stringToParse.IndexOf('\x01');
-            if (someDigit >= 0)
-                stringToParse = stringToParse.Substring(someDigit + 1);
+            separatorIndex = stringToParse.IndexOf('\x01');
+            if (separatorIndex >= 0)
+                stringToParse = stringToParse.Substring(separatorIndex + 1);
 
-            someDigit = stringToParse.IndexOf('\x02');
-            if (someDigit > 0)
+            separatorIndex = stringToParse.IndexOf('\x02');
+            if (separatorIndex > 0)
             {
-                rawRundata = stringToParse.Substring(0, someDigit);
-                stringToParse = stringToParse.Substring(someDigit + 1);
+                rawRundata = stringToParse.Substring(0, separatorIndex);
+                stringToParse = stringToParse.Substring(separatorIndex + 1);
             }
 
-            someDigit = stringToParse.IndexOf('\x03');
-            if (someDigit > 0)
-                intData = stringToParse.Substring(0, someDigit);
+            separatorIndex = stringToParse.IndexOf('\x03');
+            if (separatorIndex > 0)
+                intData = stringToParse.Substring(0, separatorIndex);
 
             string[] data = [rawRundata, intData];
 
