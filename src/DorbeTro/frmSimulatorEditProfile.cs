@@ -9,7 +9,7 @@ namespace DorbeTro
         /// xs and ys are the arrays handed to the scatter, so writing into them moves the plotted
         /// points.
         /// </summary>
-        readonly double[] xs, originalXs, originalYs, ys; //all in cm for convenience, convert to m at the end
+        readonly double[] xs, originalXs, originalYs, ys; // in percent, divided by 100 again at the end
         int? IndexBeingDragged = null;
         public (double x, double y)[] simulatorHeightProfile; //Make it public so we can read the array after it closes    
 
@@ -33,12 +33,12 @@ namespace DorbeTro
             // With built-in pan and zoom off, the axis limits stay fixed and mouse drags reach
             // only the handlers below.
             scottPlotChart.Interaction.Disable();
-            scottPlotChart.MouseMove += FormsPlot1_MouseMove;
-            scottPlotChart.MouseDown += FormsPlot1_MouseDown;
-            scottPlotChart.MouseUp += FormsPlot1_MouseUp;
+            scottPlotChart.MouseMove += scottPlotChart_MouseMove;
+            scottPlotChart.MouseDown += scottPlotChart_MouseDown;
+            scottPlotChart.MouseUp += scottPlotChart_MouseUp;
         }
 
-        private void FormsPlot1_MouseDown(object? sender, MouseEventArgs e)
+        private void scottPlotChart_MouseDown(object? sender, MouseEventArgs e)
         {
             ScottPlot.Pixel mousePixel = new(e.Location.X, e.Location.Y);
             ScottPlot.Coordinates mouseLocation = scottPlotChart.Plot.GetCoordinates(mousePixel);
@@ -49,12 +49,12 @@ namespace DorbeTro
             IndexBeingDragged = nearest.IsReal && nearest.Index != 0 && nearest.Index != 4 ? nearest.Index : null;
         }
 
-        private void FormsPlot1_MouseUp(object? sender, MouseEventArgs e)
+        private void scottPlotChart_MouseUp(object? sender, MouseEventArgs e)
         {
             IndexBeingDragged = null;
             scottPlotChart.Refresh();
         }
-        private void FormsPlot1_MouseMove(object? sender, MouseEventArgs e)
+        private void scottPlotChart_MouseMove(object? sender, MouseEventArgs e)
         {
             ScottPlot.Pixel mousePixel = new(e.Location.X, e.Location.Y);
             ScottPlot.Coordinates mouseLocation = scottPlotChart.Plot.GetCoordinates(mousePixel);
